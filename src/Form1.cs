@@ -901,7 +901,7 @@ namespace CymeNex
                     iCNO[iMsgId] = int.Parse(BToS(tmp7));
                 }
                 else
-                { iCNO[iMsgId] = 0; }
+                { i++; j1 = i; j = 0; iCNO[iMsgId] = 0; }
 
                 iMsgId++;
 
