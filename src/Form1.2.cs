@@ -334,6 +334,7 @@ namespace CymeNex
 
                 sfd1.InitialDirectory = "\\MyFlashDisk\\OutDoor\\";
                 sfd1.Filter = "nmea files (*.nmea)|*.nmea";
+                sfd1.AddExtension = false;
 
                 int year1;
                 int month1;
