@@ -98,11 +98,15 @@ sealed class App : IDisposable
         }
     }
 
-    /// <summary>Runs action; each dialog it opens is handed to the answers in turn. Returns the texts of the message boxes.</summary>
-    public static List<string> Dialogs(Action action, params Action<Form>[] answers)
+    /// <summary>
+    /// Runs action; each dialog it opens is handed to the answers in turn, and closed when none
+    /// is left. An answer that does not fit the dialog (such as Mono's own notice that a folder
+    /// is missing) closes it and waits for the next. Returns the texts of the message boxes.
+    /// </summary>
+    public static List<string> Dialogs(Action action, params Func<Form, bool>[] answers)
     {
         List<string> texts = new List<string>();
-        Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
+        Queue<Func<Form, bool>> queue = new Queue<Func<Form, bool>>(answers);
         Timer timer = new Timer();
         timer.Interval = 50;
         timer.Tick += delegate
@@ -112,13 +116,19 @@ sealed class App : IDisposable
             Form dialog = Application.OpenForms[Application.OpenForms.Count - 1];
             if (dialog is Form1 || !dialog.Visible)
                 return;
-            FieldInfo text = dialog.GetType().GetField("msgbox_text", All);
-            if (text != null)
-                texts.Add((string)text.GetValue(dialog));
+            FieldInfo field = dialog.GetType().GetField("msgbox_text", All);
+            string text = field == null ? null : (string)field.GetValue(dialog);
+            if (queue.Count > 0 && !queue.Peek()(dialog))
+            {
+                dialog.Close();
+                return;
+            }
             if (queue.Count > 0)
-                queue.Dequeue()(dialog);
+                queue.Dequeue();
             else
                 dialog.Close();
+            if (text != null)
+                texts.Add(text);
         };
         timer.Start();
         try
@@ -132,29 +142,43 @@ sealed class App : IDisposable
         return texts;
     }
 
-    /// <summary>Answers a file dialog with path.</summary>
-    public static Action<Form> Pick(string path)
+    /// <summary>
+    /// Answers a file dialog with path. The dialog is first moved to the file's folder, since
+    /// Mono's dialog may open in a folder that does not exist and then refuses any file.
+    /// </summary>
+    public static Func<Form, bool> Pick(string path)
     {
         return delegate(Form dialog)
         {
             foreach (Control c in dialog.Controls)
+                if (c.GetType().Name == "MWFFileView")
+                    c.GetType().GetMethod("ChangeDirectory", All, null, new[] { typeof(object), typeof(string) }, null)
+                        .Invoke(c, new object[] { null, Path.GetDirectoryName(path) });
+            foreach (Control c in dialog.Controls)
             {
                 ComboBox box = c as ComboBox;
                 if (box != null && box.DropDownStyle == ComboBoxStyle.DropDown)
+                {
                     box.Text = path;
+                    return Press(dialog.Text == "Save As" ? "Save" : "Open")(dialog);
+                }
             }
-            Press(dialog.Text == "Save As" ? "Save" : "Open")(dialog);
+            return false;
         };
     }
 
-    /// <summary>Answers a dialog with its button of that caption.</summary>
-    public static Action<Form> Press(string caption)
+    /// <summary>Answers a dialog with its button of that caption, once the answering tick is over.</summary>
+    public static Func<Form, bool> Press(string caption)
     {
         return delegate(Form dialog)
         {
             foreach (Control c in dialog.Controls)
                 if (c is Button && c.Text == caption)
-                    ((Button)c).PerformClick();
+                {
+                    dialog.BeginInvoke(new MethodInvoker(((Button)c).PerformClick));
+                    return true;
+                }
+            return false;
         };
     }
 
