@@ -33,16 +33,23 @@ public class JobTests
         MethodInfo main = typeof(Form1).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
         bool timerOn = false, online = false;
         double lat = 0;
+        BindingFlags field = BindingFlags.Instance | BindingFlags.NonPublic;
+        DateTime until = DateTime.Now.AddSeconds(10);
         System.Windows.Forms.Timer look = new System.Windows.Forms.Timer();
-        look.Interval = 2500;
+        look.Interval = 100;
         look.Tick += delegate
         {
+            Form1 form = Application.OpenForms.Count > 0 ? Application.OpenForms[0] as Form1 : null;
+            if (form == null)
+                return;
+            // both recorded points replayed, one a tick
+            if ((int)typeof(Form1).GetField("total_sim_count_n", field).GetValue(form) < 2 && DateTime.Now < until)
+                return;
             look.Stop();
-            Form1 form = (Form1)Application.OpenForms[0];
-            System.Windows.Forms.Timer timer = (System.Windows.Forms.Timer)typeof(Form1).GetField("timerProcess", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            System.Windows.Forms.Timer timer = (System.Windows.Forms.Timer)typeof(Form1).GetField("timerProcess", field).GetValue(form);
             timerOn = timer.Enabled && timer.Interval == 1000;
-            online = (bool)typeof(Form1).GetField("online", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-            lat = (double)typeof(Form1).GetField("dLatDegree", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            online = (bool)typeof(Form1).GetField("online", field).GetValue(form);
+            lat = (double)typeof(Form1).GetField("dLatDegree", field).GetValue(form);
             form.Close();
         };
         look.Start();
