@@ -24,6 +24,22 @@ public class JobTests
             "GPGSA,A,3,03,07,08,11,16,19,27,,,,,,1.9,1.1,1.5");
     }
 
+    internal static void NoFix(App app)
+    {
+        app.Send(() => app.Get<int>("tstrFixMode") == 1, "GPGSA,A,1,,,,,,,,,,,,,,,");
+    }
+
+    /// <summary>Starts a trip from page 1: logged under the base name, or unlogged when name is null.</summary>
+    internal static void StartTrip(App app, string name)
+    {
+        app.Page(1);
+        app.Get<CheckBox>("checkBoxLog").Checked = name != null;
+        if (name == null)
+            app.Click("buttonStart");
+        else
+            App.Dialogs(() => app.Click("buttonStart"), App.Pick(app.File(name)));
+    }
+
     [Fact]
     public void Start_MainRunsOneCopyWithThePortTheTimerAndTheReplay()
     {
@@ -33,7 +49,7 @@ public class JobTests
         MethodInfo main = typeof(Form1).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
         bool timerOn = false, online = false;
         double lat = 0;
-        BindingFlags field = BindingFlags.Instance | BindingFlags.NonPublic;
+        Func<Form1, string, object> field = (form, name) => typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         DateTime until = DateTime.Now.AddSeconds(10);
         System.Windows.Forms.Timer look = new System.Windows.Forms.Timer();
         look.Interval = 100;
@@ -43,13 +59,13 @@ public class JobTests
             if (form == null)
                 return;
             // both recorded points replayed, one a tick
-            if ((int)typeof(Form1).GetField("total_sim_count_n", field).GetValue(form) < 2 && DateTime.Now < until)
+            if ((int)field(form, "total_sim_count_n") < 2 && DateTime.Now < until)
                 return;
             look.Stop();
-            System.Windows.Forms.Timer timer = (System.Windows.Forms.Timer)typeof(Form1).GetField("timerProcess", field).GetValue(form);
+            System.Windows.Forms.Timer timer = (System.Windows.Forms.Timer)field(form, "timerProcess");
             timerOn = timer.Enabled && timer.Interval == 1000;
-            online = (bool)typeof(Form1).GetField("online", field).GetValue(form);
-            lat = (double)typeof(Form1).GetField("dLatDegree", field).GetValue(form);
+            online = (bool)field(form, "online");
+            lat = (double)field(form, "dLatDegree");
             form.Close();
         };
         look.Start();
@@ -136,12 +152,10 @@ public class JobTests
         using (App app = new App())
         {
             Fix(app);
-            // the weight counts once the page changes
+            // the weight counts once the page changes to the trip page
             app.Get<ComboBox>("comboBoxWeightSelect").SelectedIndex = 7;
-            app.Page(1);
-            app.Get<CheckBox>("checkBoxLog").Checked = true;
+            StartTrip(app, "T");
             string trip = app.File("T");
-            App.Dialogs(() => app.Click("buttonStart"), App.Pick(trip));
             Assert.True(app.Get<Button>("buttonStop").Enabled);
             Assert.True(File.Exists(trip + ".nmea"));
 
@@ -170,9 +184,7 @@ public class JobTests
         using (App app = new App())
         {
             Fix(app);
-            app.Page(1);
-            app.Get<CheckBox>("checkBoxLog").Checked = true;
-            App.Dialogs(() => app.Click("buttonStart"), App.Pick(app.File("T")));
+            StartTrip(app, "T");
             app.Get<ComboBox>("comboBoxType").SelectedIndex = 2;
             Assert.True(app.Get<PictureBox>("pictureBoxC").Visible);
             Assert.False(app.Get<PictureBox>("pictureBoxA").Visible);

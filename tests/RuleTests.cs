@@ -204,7 +204,7 @@ public class GuidanceRules
     {
         using (App app = new App())
         {
-            app.Send(() => app.Get<int>("tstrFixMode") == 1, "GPGSA,A,1,,,,,,,,,,,,,,,");
+            JobTests.NoFix(app);
             Assert.Equal(new[] { "Fix not available" }, App.Dialogs(() => app.Click("buttonOpenTrack")));
             string track = JobTests.WriteTrack(app);
             File.WriteAllText(app.File("walk_poi.dat"), "25.06,121.60\r\n");
@@ -245,22 +245,12 @@ public class GuidanceRules
 
 public class TripRules
 {
-    static void Start(App app, string name)
-    {
-        app.Page(1);
-        app.Get<CheckBox>("checkBoxLog").Checked = name != null;
-        if (name == null)
-            app.Click("buttonStart");
-        else
-            App.Dialogs(() => app.Click("buttonStart"), App.Pick(app.File(name)));
-    }
-
     [Fact]
     public void Start_IsRefusedWithoutFix()
     {
         using (App app = new App())
         {
-            app.Send(() => app.Get<int>("tstrFixMode") == 1, "GPGSA,A,1,,,,,,,,,,,,,,,");
+            JobTests.NoFix(app);
             Assert.Equal(new[] { "Fix not available" }, App.Dialogs(() => app.Click("buttonStart")));
             Assert.False(app.Get<bool>("bTool"));
             Assert.False(app.Get<Button>("buttonStop").Enabled);
@@ -299,7 +289,7 @@ public class TripRules
                 app.Page(6);
                 app.Get<ComboBox>("comboBoxModeSelect").SelectedIndex = mode;
                 app.Get<ComboBox>("comboBoxWeightSelect").SelectedIndex = 7;
-                Start(app, null);
+                JobTests.StartTrip(app, null);
                 app.Tick(120);
                 calories[mode] = double.Parse(app.Text("textBox4"));
                 app.Click("buttonStop");
@@ -314,7 +304,7 @@ public class TripRules
         using (App app = new App())
         {
             JobTests.Fix(app);
-            Start(app, "T");
+            JobTests.StartTrip(app, "T");
             app.Tick();
             app.Form.Close();
             string[] summary = File.ReadAllLines(app.File("T_training.txt"));
@@ -332,7 +322,7 @@ public class TripRules
             using (App app = new App())
             {
                 JobTests.Fix(app);
-                Start(app, null);
+                JobTests.StartTrip(app, null);
                 app.Click("button3");
                 app.Tick();
                 app.Click("buttonStop");
@@ -354,10 +344,10 @@ public class TripRules
         {
             JobTests.Fix(app);
             File.WriteAllLines(app.File("T_poi.dat"), new[] { "1,2,3", "4,5,6" });
-            Start(app, "T");
+            JobTests.StartTrip(app, "T");
             app.Click("button3");
             Assert.Single(File.ReadAllLines(app.File("T_poi.dat")));
-            app.Send(() => app.Get<int>("tstrFixMode") == 1, "GPGSA,A,1,,,,,,,,,,,,,,,");
+            JobTests.NoFix(app);
             Assert.Equal(new[] { "Fix not available" }, App.Dialogs(() => app.Click("button3")));
             Assert.Single(File.ReadAllLines(app.File("T_poi.dat")));
         }
@@ -370,7 +360,7 @@ public class TripRules
         {
             JobTests.Fix(app);
             app.Set("SetFile", app.File("Setting.txt"));
-            Start(app, "T");
+            JobTests.StartTrip(app, "T");
             app.Page(6);
             app.Page(0);
             Assert.False(File.Exists(app.Get<string>("SetFile")));
@@ -388,7 +378,7 @@ public class TripRules
             Assert.Equal("Run", app.Text("textBoxMyMode"));
 
             JobTests.Fix(app);
-            Start(app, "T");
+            JobTests.StartTrip(app, "T");
             Assert.Equal(new[] { "Trip computer is running!!!" }, App.Dialogs(() => app.Click("buttonOpenRecord")));
         }
     }
