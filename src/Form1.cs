@@ -299,7 +299,7 @@ namespace CymeNex
                             m_InputCheckSumGPS = (byte)(m_InputCheckSumGPS ^ mySerialBufferGPS[uiStartDataIndexGPS]);
 
                             //Check whether it is LOG102,
-                            if ((m_InterDatalenGPS == 8) && ((cNmeaSentenceBufferGPS.ToString()) == ("$LOG102,")))
+                            if ((m_InterDatalenGPS == 8) && ((System.Text.Encoding.ASCII.GetString(cNmeaSentenceBufferGPS, 0, 8)) == ("$LOG102,")))
                             {
                                 m_uiLog102Index = 0;
                                 m_NmeaMessageIDGPS = 4;
@@ -585,7 +585,7 @@ namespace CymeNex
                 { bFixStatus = true; }
             }
             else
-            { tstrFixStatus = "V"; }
+            { i++; j1 = i; j = 0; tstrFixStatus = "V"; }
 
             if (bFixStatus != bFixStatusOld)
             {
@@ -602,7 +602,7 @@ namespace CymeNex
                 dLatDegree = ConvertNMEAtoLatDegree(dLatNMEA, tstrLatDir);
             }
             else
-            { dLatNMEA = 0; }
+            { i++; j1 = i; j = 0; dLatNMEA = 0; }
             while ((pData[i] != ',') && (pData[i] != 0)) { i++; j++; }
             if (j != 0)
             {
@@ -610,9 +610,10 @@ namespace CymeNex
                 for (k = j1; k < j + j1; k++) { tmp4[k - j1] = pData[k]; }
                 i++; j1 = i; j = 0;
                 tstrLatDir = BToS(tmp4);
+                dLatDegree = ConvertNMEAtoLatDegree(dLatNMEA, tstrLatDir);
             }
             else
-            { tstrLatDir = "N"; }
+            { i++; j1 = i; j = 0; tstrLatDir = "N"; }
             while ((pData[i] != ',') && (pData[i] != 0)) { i++; j++; }
             if (j != 0)
             {
@@ -623,7 +624,7 @@ namespace CymeNex
                 dLonDegree = ConvertNMEAtoLonDegree(dLonNMEA, tstrLonDir);
             }
             else
-            { dLonNMEA = 0; }
+            { i++; j1 = i; j = 0; dLonNMEA = 0; }
             while ((pData[i] != ',') && (pData[i] != 0)) { i++; j++; }
             if (j != 0)
             {
@@ -631,9 +632,10 @@ namespace CymeNex
                 for (k = j1; k < j + j1; k++) { tmp6[k - j1] = pData[k]; }
                 i++; j1 = i; j = 0;
                 tstrLonDir = BToS(tmp6);
+                dLonDegree = ConvertNMEAtoLonDegree(dLonNMEA, tstrLonDir);
             }
             else
-            { tstrLonDir = "E"; }
+            { i++; j1 = i; j = 0; tstrLonDir = "E"; }
             while ((pData[i] != ',') && (pData[i] != 0)) { i++; j++; }
             if (j != 0)
             {
@@ -643,7 +645,7 @@ namespace CymeNex
                 dbSpeed = double.Parse(BToS(tmp7));
             }
             else
-            { dbSpeed = 0; }
+            { i++; j1 = i; j = 0; dbSpeed = 0; }
             while ((pData[i] != ',') && (pData[i] != 0)) { i++; j++; }
             if (j != 0)
             {
@@ -653,7 +655,7 @@ namespace CymeNex
                 dbAzimuth = double.Parse(BToS(tmp8));
             }
             else
-            { dbAzimuth = 0; }
+            { i++; j1 = i; j = 0; dbAzimuth = 0; }
             while ((pData[i] != ',') && (pData[i] != 0)) { i++; j++; }
             if (j != 0)
             {
@@ -862,7 +864,7 @@ namespace CymeNex
                     iSateId[iMsgId] = int.Parse(BToS(tmp4));
                 }
                 else
-                { iSateId[iMsgId] = 0; }
+                { i++; j1 = i; j = 0; iSateId[iMsgId] = 0; }
 
                 while ((pData[i] != ',') && (pData[i] != 0)) { i++; j++; }
                 if ((j != 0) && (j <= 3))
@@ -875,7 +877,7 @@ namespace CymeNex
                     iElev[iMsgId] = int.Parse(BToS(tmp5));
                 }
                 else
-                { iElev[iMsgId] = 0; }
+                { i++; j1 = i; j = 0; iElev[iMsgId] = 0; }
 
                 while ((pData[i] != ',') && (pData[i] != 0)) { i++; j++; }
                 if ((j != 0) && (j <= 3))
@@ -888,7 +890,7 @@ namespace CymeNex
                     iAzimuthInDegree[iMsgId] = int.Parse(BToS(tmp6));
                 }
                 else
-                { iAzimuthInDegree[iMsgId] = 0; }
+                { i++; j1 = i; j = 0; iAzimuthInDegree[iMsgId] = 0; }
 
                 while ((pData[i] != ',') && (pData[i] != 0)) { i++; j++; }
                 if ((j != 0) && (j <= 3))

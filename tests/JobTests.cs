@@ -83,7 +83,7 @@ public class JobTests
     }
 
     [Fact]
-    public void LiveGps_SentencesOnThePortAreParsedAndABadChecksumIsDropped()
+    public void LiveGps_SentencesOnThePortAreParsed_ABadChecksumIsDropped_AndALogRecordIsSkipped()
     {
         using (App app = new App())
         {
@@ -93,6 +93,10 @@ public class JobTests
             app.Send(() => app.Get<float>("fAltitude") == 99.5f, bad, "GPGGA,021006.000," + Lat0 + ",N," + Lon0 + ",E,1,07,1.1,99.5,M,15.0,M,,");
             Assert.Equal(Deg0, app.Get<double>("dLatDegree"), 6);
             Assert.Equal(2.7, app.Get<double>("dbSpeed"));
+
+            // a log record is skipped by its length, so a '*' and a '$' in its data hide no sentence after it
+            app.Send(() => app.Get<float>("fAltitude") == 77.7f, "$LOG102,\x01\x00\x04*00$*00",
+                "GPGGA,021007.000," + Lat0 + ",N," + Lon0 + ",E,1,07,1.1,77.7,M,15.0,M,,");
         }
     }
 
@@ -122,6 +126,11 @@ public class JobTests
             panel1.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
             Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(95, 65).ToArgb());
             Assert.NotEqual(Color.Red.ToArgb(), bmp.GetPixel(65, 35).ToArgb());
+
+            // standing still, the receiver leaves the course empty; the date after it is still read
+            app.Send(() => app.Get<int>("iDay") == 16, "GPRMC,221507.000,A," + Lat0 + ",N," + Lon0 + ",E,0.00,,161226,,");
+            app.Tick();
+            Assert.Equal("2026/12/16", app.Text("textBoxDate"));
         }
     }
 

@@ -39,6 +39,8 @@ public class NmeaRules
             Assert.Equal(0, app.Get<int[]>("iSateId")[4]);
             app.Send(() => app.Get<int[]>("iSateId")[4] == 16, "GPGSV,2,2,05,16,10,080,25");
             Assert.Equal(25, app.Get<int[]>("iCNO")[4]);
+            app.Send(() => app.Get<int[]>("iSateId")[1] == 9, "GPGSV,1,1,02,05,,,33,09,12,100,40");
+            Assert.Equal(new[] { 33, 40 }, new ArraySegment<int>(app.Get<int[]>("iCNO"), 0, 2));
         }
     }
 
@@ -69,6 +71,9 @@ public class NmeaRules
             app.Form.ConvertNMEAtoDMS(12136.4621);
             Assert.Equal(new[] { 121, 36 }, new[] { app.Get<int>("xt"), app.Get<int>("yt") });
             Assert.Equal(27.726, app.Get<float>("zt"), 3);
+            // the first sentence's own hemispheres sign its position
+            app.Send(() => app.Get<double>("dLonDegree") < 0, "GPRMC,021005.000,A,2503.6402,S,12136.4621,W,2.70,45.00,151226,,");
+            Assert.Equal(-(25 + 3.6402 / 60), app.Get<double>("dLatDegree"), 9);
         }
     }
 
