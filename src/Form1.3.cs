@@ -181,7 +181,7 @@ namespace CymeNex
 
 				//$GPRMC,040040.000,A,2503.6402,N,12136.4621,E,0.03,76.76,100702,,*1B
 				
-				if(str_Ary_Count >= 8)
+				if(str_Ary_Count >= 9)
 				{
 					double temp_dd;
 					string str_n_s;
@@ -921,6 +921,8 @@ namespace CymeNex
                         {
                             MessageBox.Show("非正確POI格式!!!" + ex.Message);
                         }
+                        r_trip_log.Close();
+                        r_trip_log = null;
                         return;
                     }
                 }
@@ -1097,6 +1099,12 @@ namespace CymeNex
             }
             catch(System.Exception ex)
             {
+                buttonOpenTrack.Enabled = true;
+                if (r_trip_log != null)
+                {
+                    r_trip_log.Close();
+                    r_trip_log = null;
+                }
                 MessageBox.Show(ex.Message);
             }
 		}
@@ -1242,6 +1250,8 @@ namespace CymeNex
                         {
                             MessageBox.Show("非正確POI格式!!!" + ex.Message);
                         }
+						r_poi_track.Close();
+						r_poi_track = null;
 						return;
 					}
 				}

@@ -919,6 +919,10 @@ namespace CymeNex
 				}
 				catch(Exception exc)
 				{
+					if (r_my_training != null)
+					{
+						r_my_training.Close();
+					}
 					if (iLanguage_Flag == 1)
 					{
 						MessageBox.Show("There are error!!!,"+exc.Message);

@@ -205,7 +205,7 @@ public class GuidanceRules
     }
 
     [Fact]
-    public void OpenTrack_IsRefusedWithoutFixAndOnABadPoiFile()
+    public void OpenTrack_IsRefusedWithoutFixOnABadPoiFileOrATrackWithoutPoints_AndStaysUsable()
     {
         using (App app = new App())
         {
@@ -218,6 +218,11 @@ public class GuidanceRules
             Assert.StartsWith("Not a POI format!!!", Assert.Single(shown));
             Assert.False(app.Get<bool>("bMap"));
             Assert.True(app.Get<Button>("buttonOpenTrack").Enabled);
+
+            File.WriteAllText(app.File("none.nmea"), App.Nmea("GPGSA,A,3,03,07,,,,,,,,,,,1.9,1.1,1.5") + "\r\n");
+            Assert.Single(App.Dialogs(() => app.Click("buttonOpenTrack"), App.Pick(app.File("none.nmea"))));
+            Assert.True(app.Get<Button>("buttonOpenTrack").Enabled);
+            Assert.Null(app.Get<StreamReader>("r_trip_log"));
         }
     }
 
