@@ -232,14 +232,13 @@ namespace CymeNex
 					else if (iLanguage_Flag == 2)
 					{
 					    MessageBox.Show("任務完成 !!!");
-					    
-					    /*左方的圖標初始化*/
-					    pictureBox4.Visible = false;
-				        pictureBox3.Visible = false;
-				        pictureBox2.Visible = false;
-				        pictureBox1.Visible = false;
-
 					}
+
+					/*左方的圖標初始化*/
+					pictureBox4.Visible = false;
+					pictureBox3.Visible = false;
+					pictureBox2.Visible = false;
+					pictureBox1.Visible = false;
 				}
 
 				// Cal_Turn_Angle returns degrees but the arrow needs radians. 90° becomes about
