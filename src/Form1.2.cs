@@ -767,8 +767,8 @@ namespace CymeNex
             if (w_poi_log == null)
             {
                 string tstr;
-                float[] f1;
-                float[] f2;
+                double[] f1;
+                double[] f2;
                 int[] f3;
                 int i1;
                 string[] ss;
@@ -791,16 +791,16 @@ namespace CymeNex
                     // again, and then the new point is added. The file must hold at least
                     // total_poi lines of "lat,lon,type", or ReadLine returns null and Split
                     // throws.
-                    f1 = new float[total_poi];
-                    f2 = new float[total_poi];
+                    f1 = new double[total_poi];
+                    f2 = new double[total_poi];
                     f3 = new int[total_poi];
                     r_poi_log = new StreamReader(log_string_poi);
                     for (i1 = 0; i1 < total_poi; i1++)
                     {
                         tstr = r_poi_log.ReadLine();
                         ss = tstr.Split(new Char[] { ',' });
-                        f1[i1] = float.Parse(ss[0]);
-                        f2[i1] = float.Parse(ss[1]);
+                        f1[i1] = double.Parse(ss[0]);
+                        f2[i1] = double.Parse(ss[1]);
                         f3[i1] = int.Parse(ss[2]);
                     }
                     r_poi_log.Close();
