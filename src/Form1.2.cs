@@ -649,7 +649,8 @@ namespace CymeNex
         private void DrawLine(float fThickness, float fLength, System.Drawing.Color color, float fRadians,
             PaintEventArgs e)
         {
-            e.Graphics.DrawLine(new System.Drawing.Pen(color, fThickness),
+            using (System.Drawing.Pen pen = new System.Drawing.Pen(color, fThickness))
+            e.Graphics.DrawLine(pen,
                 (int)(fCenterX - (float)(fLength / 9.0f * System.Math.Sin(fRadians))),
                 (int)(fCenterY + (float)(fLength / 9.0f * System.Math.Cos(fRadians))),
                 (int)(fCenterX + (float)(fLength * System.Math.Sin(fRadians))),
@@ -679,7 +680,8 @@ namespace CymeNex
 
             System.Drawing.Point[] myPolygon = { p1, p4, p2, p3 };
 
-            e.Graphics.FillPolygon(new SolidBrush(color), myPolygon);
+            using (SolidBrush brush = new SolidBrush(color))
+                e.Graphics.FillPolygon(brush, myPolygon);
         }
 
         /// <summary>
@@ -702,7 +704,8 @@ namespace CymeNex
             System.Drawing.Point[] myPolygon = { p1, p2, p3 };
 
 
-            e.Graphics.FillPolygon(new SolidBrush(color), myPolygon);
+            using (SolidBrush brush = new SolidBrush(color))
+                e.Graphics.FillPolygon(brush, myPolygon);
         }
 
         /// <summary>
@@ -716,7 +719,8 @@ namespace CymeNex
             {
                 if (bDraw5MinuteTicks == true && i % 5 == 0)
                 {
-                    e.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.White, fTicksThickness),
+                    using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.White, fTicksThickness))
+                    e.Graphics.DrawLine(pen,
                         (int)(fCenterX + (float)(fRadius / 1.5f * System.Math.Sin(i * 6 * PI / 180))),
                         (int)(fCenterY - (float)(fRadius / 1.5f * System.Math.Cos(i * 6 * PI / 180))),
                         (int)(fCenterX + (float)(fRadius / 1.65f * System.Math.Sin(i * 6 * PI / 180))),
@@ -725,7 +729,8 @@ namespace CymeNex
                 else
                     if (bDraw1MinuteTicks == true)
                     {
-                        e.Graphics.DrawLine(new System.Drawing.Pen(ticksColor, fTicksThickness),
+                        using (System.Drawing.Pen pen = new System.Drawing.Pen(ticksColor, fTicksThickness))
+                        e.Graphics.DrawLine(pen,
                             (int)(fCenterX + (float)(fRadius / 1.5f * System.Math.Sin(i * 6 * PI / 180))),
                             (int)(fCenterY - (float)(fRadius / 1.5f * System.Math.Cos(i * 6 * PI / 180))),
                             (int)(fCenterX + (float)(fRadius / 1.55f * System.Math.Sin(i * 6 * PI / 180))),
@@ -900,8 +905,8 @@ namespace CymeNex
                     }
                     // Pixels per degree on each axis. y is measured down from piy, so larger
                     // latitudes sit higher on screen.
-                    ratio_y = pix / temp_lat_diff;
-                    ratio_x = piy / temp_lon_diff;
+                    ratio_y = piy / temp_lat_diff;
+                    ratio_x = pix / temp_lon_diff;
                     int i4;
                     // Green lines join consecutive live positions; the blue lines below join the
                     // loaded trip plot.
@@ -911,7 +916,8 @@ namespace CymeNex
                         y2 = piy - (int)((fLat_record[i4 + 1] - temp_lat_min) * ratio_y);
                         x1 = (int)((fLon_record[i4] - temp_lon_min) * ratio_x);
                         x2 = (int)((fLon_record[i4 + 1] - temp_lon_min) * ratio_x);
-                        e.Graphics.DrawLine(new System.Drawing.Pen(color2, tline1), x1 + spix, y1 + spix, x2 + spiy, y2 + spiy);
+                        using (System.Drawing.Pen pen = new System.Drawing.Pen(color2, tline1))
+                            e.Graphics.DrawLine(pen, x1 + spix, y1 + spiy, x2 + spix, y2 + spiy);
                     }
                     int i6;
                     for (i6 = 0; i6 < (plot_index - 1); i6++)
@@ -920,22 +926,26 @@ namespace CymeNex
                         y2 = piy - (int)((fLat_Trip_Plot[i6 + 1] - temp_lat_min) * ratio_y);
                         x1 = (int)((fLon_Trip_Plot[i6] - temp_lon_min) * ratio_x);
                         x2 = (int)((fLon_Trip_Plot[i6 + 1] - temp_lon_min) * ratio_x);
-                        e.Graphics.DrawLine(new System.Drawing.Pen(color1, tline1), x1 + spix, y1 + spiy, x2 + spiy, y2 + spiy);
+                        using (System.Drawing.Pen pen = new System.Drawing.Pen(color1, tline1))
+                            e.Graphics.DrawLine(pen, x1 + spix, y1 + spiy, x2 + spix, y2 + spiy);
                     }
 
                     // The "F" and the small black strokes mark the last point of the loaded trip.
                     y1 = piy - (int)(((fLat_Trip[total_trip_count - 1]) - temp_lat_min) * ratio_y);
                     x1 = (int)(((fLon_Trip[total_trip_count - 1]) - temp_lon_min) * ratio_x);
                     System.Drawing.Font drawFont1 = new System.Drawing.Font("Arial", 10, System.Drawing.FontStyle.Regular);
-                    e.Graphics.DrawString("F", drawFont1, new SolidBrush(System.Drawing.Color.Black), x1 + spix, y1 );
-                    e.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black, tline1), x1 + spix + 6
+                    e.Graphics.DrawString("F", drawFont1, System.Drawing.Brushes.Black, x1 + spix, y1 );
+                    using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Black, tline1))
+                    {
+                    e.Graphics.DrawLine(pen, x1 + spix + 6
                             , y1 + spiy - 6, x1 + spix + 6, y1 + spiy - 2);
-                    e.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black, tline1), x1 + spix + 4
+                    e.Graphics.DrawLine(pen, x1 + spix + 4
                             , y1 + spiy - 5, x1 + spix + 4, y1 + spiy - 2);
-                    e.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black, tline1), x1 + spix + 2
+                    e.Graphics.DrawLine(pen, x1 + spix + 2
                             , y1 + spiy - 5, x1 + spix + 2, y1 + spiy - 2);
-                    e.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black, tline1), x1 + spix
+                    e.Graphics.DrawLine(pen, x1 + spix
                             , y1 + spiy - 4, x1 + spix + 5, y1 + spiy - 4);
+                    }
                     y1 = piy - (int)(((fLat_Trip_now) - temp_lat_min) * ratio_y);
                     x1 = (int)(((fLon_Trip_now) - temp_lon_min) * ratio_x);
                     // The current position is drawn as a dark blue arrow turned to the heading.
@@ -965,7 +975,7 @@ namespace CymeNex
                             {
                                 x01 = x1;
                             }
-                            e.Graphics.DrawString(i7.ToString(), drawFont1, new SolidBrush(System.Drawing.Color.Black), x01 + spix , y1 + spiy);
+                            e.Graphics.DrawString(i7.ToString(), drawFont1, System.Drawing.Brushes.Black, x01 + spix , y1 + spiy);
                         }
                     }
                     // With radioButton1 off, a 2-pixel red dot marks the trip point at
@@ -974,8 +984,9 @@ namespace CymeNex
                     {
                         y1 = piy - (int)(((fLat_Trip[start_index]) - temp_lat_min) * ratio_y);
                         x1 = (int)(((fLon_Trip[start_index]) - temp_lon_min) * ratio_x);
-                        e.Graphics.FillEllipse(new SolidBrush(System.Drawing.Color.Red), x1 + spix, y1 + spiy, 2, 2);
+                        e.Graphics.FillEllipse(System.Drawing.Brushes.Red, x1 + spix, y1 + spiy, 2, 2);
                     }
+                    drawFont1.Dispose();
                 }
             }
             catch (System.Exception exc)
@@ -995,19 +1006,19 @@ namespace CymeNex
         {
             if (type == 0)
             {
-                e.Graphics.FillEllipse(new SolidBrush(System.Drawing.Color.Red), X, Y, 5, 5);
+                e.Graphics.FillEllipse(System.Drawing.Brushes.Red, X, Y, 5, 5);
             }
             else if (type == 1)
             {
-                e.Graphics.FillEllipse(new SolidBrush(System.Drawing.Color.Orange), X, Y, 5, 5);
+                e.Graphics.FillEllipse(System.Drawing.Brushes.Orange, X, Y, 5, 5);
             }
             else if (type == 2)
             {
-                e.Graphics.FillEllipse(new SolidBrush(System.Drawing.Color.SteelBlue), X, Y, 5, 5);
+                e.Graphics.FillEllipse(System.Drawing.Brushes.SteelBlue, X, Y, 5, 5);
             }
             else
             {
-                e.Graphics.FillEllipse(new SolidBrush(System.Drawing.Color.DimGray), X, Y, 5, 5);
+                e.Graphics.FillEllipse(System.Drawing.Brushes.DimGray, X, Y, 5, 5);
             }
         }
     }

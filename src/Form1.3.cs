@@ -57,14 +57,16 @@ namespace CymeNex
                         // skipped for the others.
                         if ((Rr < 224) || (Gg < 224) || (Bb < 224))
                         {
-                            e.Graphics.DrawRectangle(new Pen(tempClr), j + X, i + Y, 1, 1);
+                            using (Pen pen = new Pen(tempClr))
+                                e.Graphics.DrawRectangle(pen, j + X, i + Y, 1, 1);
                         }
                     }
                     else
                     {
                         if ((Rr < 192) || (Gg < 192) || (Bb < 192))
                         {
-                            e.Graphics.DrawRectangle(new Pen(tempClr), j + X, i + Y, 1, 1);
+                            using (Pen pen = new Pen(tempClr))
+                                e.Graphics.DrawRectangle(pen, j + X, i + Y, 1, 1);
                         }
                     }
                 }
@@ -1052,8 +1054,8 @@ namespace CymeNex
                 // moderate.
                 if (temp_lon_diff < 0.00009)
                     temp_lon_diff = (float)0.009;
-                ratio_y = (float)(pix / temp_lat_diff);
-                ratio_x = (float)(piy / temp_lon_diff);
+                ratio_y = (float)(piy / temp_lat_diff);
+                ratio_x = (float)(pix / temp_lon_diff);
                 start_index = 0;
                 track_predict = 0;
                 track_step = 0;

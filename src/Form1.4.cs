@@ -317,7 +317,8 @@ namespace CymeNex
 			// The order p1, p4, p2, p3 walks the outline of a kite. Putting p2 straight after p1
 			// would make a self-crossing polygon.
 			Point[] pArray = new Point[]{p1, p4, p2, p3};
-			e.Graphics.FillPolygon(new SolidBrush(color), pArray);
+			using (SolidBrush brush = new SolidBrush(color))
+				e.Graphics.FillPolygon(brush, pArray);
 		}
 
 		private void DrawPolygonPOI(int X, int Y, float Radius, System.Windows.Forms.PaintEventArgs e)
@@ -333,7 +334,8 @@ namespace CymeNex
 				// short-tick branch. All 60 ticks are then short when bDraw1MinuteTicks is set.
 				if (bDraw5MinuteTicks && i % 5 == 0)
 				{
-					e.Graphics.DrawLine(new Pen(Color.LightSkyBlue,2),                                                       
+					using (Pen pen = new Pen(Color.LightSkyBlue,2))
+					e.Graphics.DrawLine(pen,                                                       
 						(int)(X + (float) (Radius/1.5f * Math.Sin(((i * 6) * PI / 180f)))),
 						(int)(Y - (float) (Radius/1.5f * Math.Cos(((i * 6) * PI / 180f)))),
 						(int)(X + (float) (Radius/1.65f * Math.Sin(((i * 6) * PI / 180f)))),
@@ -342,7 +344,8 @@ namespace CymeNex
 				}
 				else if (bDraw1MinuteTicks)
 				{
-					e.Graphics.DrawLine(new Pen(ticksColor,2), 
+					using (Pen pen = new Pen(ticksColor,2))
+					e.Graphics.DrawLine(pen, 
 						(int)(X + (float) (Radius/1.5f * Math.Sin(((i * 6) * PI / 180f)))),
 						(int)(Y - (float) (Radius/1.5f * Math.Cos(((i * 6) * PI / 180f)))),
 						(int)(X + (float) (Radius/1.55f * Math.Sin(((i * 6) * PI / 180f)))),
