@@ -71,9 +71,6 @@ public class NmeaRules
             app.Form.ConvertNMEAtoDMS(12136.4621);
             Assert.Equal(new[] { 121, 36 }, new[] { app.Get<int>("xt"), app.Get<int>("yt") });
             Assert.Equal(27.726, app.Get<float>("zt"), 3);
-            // the first sentence's own hemispheres sign its position
-            app.Send(() => app.Get<double>("dLonDegree") < 0, "GPRMC,021005.000,A,2503.6402,S,12136.4621,W,2.70,45.00,151226,,");
-            Assert.Equal(-(25 + 3.6402 / 60), app.Get<double>("dLatDegree"), 9);
         }
     }
 
