@@ -13,8 +13,7 @@ namespace CymeNex
     {
         #region NMEA reader
 
-        // States of inputMessageGPS; GET_TK_DATA1 (CR) and GET_CHECKSUM2 (LF) are also the bytes
-        // that end a sentence.
+        // states of inputMessageGPS
         const int GET_CHECKSUM2 = 10;
         const int GET_NMEA_END1 = 11;
         const int GET_TK_DATA1 = 13;

@@ -307,7 +307,7 @@ namespace CymeNex
                         }
                         break;
 
-                    case 13:
+                    case GET_TK_DATA1:
 
                         if (mySerialBufferGPS[uiStartDataIndexGPS] == '#')
                         {
@@ -324,7 +324,7 @@ namespace CymeNex
                         }
                         break;
 
-                    case 14:
+                    case GET_TK_DATA2:
                         if (m_InterDatalenGPS >= 9999)
                         {
                             m_NmeaMessageIDGPS = 0;
@@ -405,7 +405,7 @@ namespace CymeNex
                         m_NmeaMessageIDGPS = GET_CHECKSUM2;
                         break;
 
-                    case 10:
+                    case GET_CHECKSUM2:
                         for (inputByteGPS = 0; inputByteGPS <= 0x0f; inputByteGPS++)
                         {
                             if (mySerialBufferGPS[uiStartDataIndexGPS] == BinToHex[inputByteGPS])
@@ -425,14 +425,14 @@ namespace CymeNex
                         }
                         break;
 
-                    case 11:
-                        if (mySerialBufferGPS[uiStartDataIndexGPS] == GET_TK_DATA1)
+                    case GET_NMEA_END1:
+                        if (mySerialBufferGPS[uiStartDataIndexGPS] == '\r')
                         {
                             m_NmeaMessageIDGPS = 12;
                         }
                         break;
                     case 12:
-                        if (mySerialBufferGPS[uiStartDataIndexGPS] == GET_CHECKSUM2)
+                        if (mySerialBufferGPS[uiStartDataIndexGPS] == '\n')
                         {
                             ParseNmea();
 
@@ -912,7 +912,7 @@ namespace CymeNex
                     break;
                 }
 
-                if (iMsgId == GET_NMEA_END1)
+                if (iMsgId == 11)
                 { return; }
             }
         }

@@ -750,9 +750,7 @@ namespace CymeNex
 				labelCHSV10.Text ="";
 			}
 			
-			// This row's slot index comes from GET_CHECKSUM2 rather than a literal. Changing that
-			// constant changes which satellite this row shows.
-			iTemp = GET_CHECKSUM2;
+			iTemp = 10;
 			if(iSateId[iTemp] != 0)
 			{
 				bFlag = false;
@@ -787,8 +785,7 @@ namespace CymeNex
 				labelCHSV11.Text ="";
 			}
 			
-			// As above, this row's slot index is whatever GET_NMEA_END1 holds.
-			iTemp = GET_NMEA_END1;
+			iTemp = 11;
 			if(iSateId[iTemp] != 0)
 			{
 				bFlag = false;
