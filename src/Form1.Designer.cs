@@ -767,7 +767,7 @@ namespace CymeNex
             this.buttonOpenTrack.Name = "buttonOpenTrack";
             this.buttonOpenTrack.Size = new System.Drawing.Size(70, 25);
             this.buttonOpenTrack.Text = "Open";
-            this.buttonOpenTrack.Click += new System.EventHandler(this.button1_Click);
+            this.buttonOpenTrack.Click += new System.EventHandler(this.buttonOpenTrack_Click);
             // 
             // buttonStopTrack
             // 
@@ -776,7 +776,7 @@ namespace CymeNex
             this.buttonStopTrack.Size = new System.Drawing.Size(60, 25);
             this.buttonStopTrack.Text = "Stop";
             this.buttonStopTrack.Enabled = false;
-            this.buttonStopTrack.Click += new System.EventHandler(this.button2_Click_2);
+            this.buttonStopTrack.Click += new System.EventHandler(this.buttonStopTrack_Click);
             // 
             // radioButton1
             // 
@@ -884,7 +884,7 @@ namespace CymeNex
             this.buttonOpenPOI.Name = "buttonOpenPOI";
             this.buttonOpenPOI.Size = new System.Drawing.Size(70, 25);
             this.buttonOpenPOI.Text = "Open";
-            this.buttonOpenPOI.Click += new System.EventHandler(this.button4_Click);
+            this.buttonOpenPOI.Click += new System.EventHandler(this.buttonOpenPOI_Click);
             // 
             // comboBoxIndex
             // 

@@ -68,7 +68,7 @@ namespace CymeNex
         float fAltitude;
 
         string sFixMode1;
-        int tstrFixMode;
+        int iFixMode;
         float fPDOP, fHDOP, fVDOP;
         int iSateCount;
         int[] iSateInUsed = new int[12];
@@ -84,8 +84,8 @@ namespace CymeNex
         int[] iCNO = new int[16];
 
         // ConvertNMEAtoDMS results: degrees, minutes, seconds.
-        int xt, yt;
-        float zt;
+        int iDMSDeg, iDMSMin;
+        float fDMSSec;
         int Speed_Now_Show;
 
         int iLanguage_Flag;
@@ -177,7 +177,7 @@ namespace CymeNex
         StreamReader r_poi_log_show;
         int total_poi_show;
         float[] fLat_Trip_POI, fLon_Trip_POI;
-        int[] fType_Trip_POI;
+        int[] iType_Trip_POI;
 
         StreamReader r_poi_track;
         int total_poi_track;
@@ -189,7 +189,7 @@ namespace CymeNex
         // 16 x 16 POI icons, 3 bytes a pixel: blank placeholders
         byte[] bmpA16 = new byte[768];
         byte[] bmpB16 = new byte[768];
-        byte[] bmpC116 = new byte[768];
+        byte[] bmpC16 = new byte[768];
         byte[] bmpD16 = new byte[768];
 
         #endregion

@@ -718,12 +718,12 @@ namespace CymeNex
                 i++;
                 j1 = i;
                 j = 0;
-                tstrFixMode = int.Parse(BToS(tmp2));
+                iFixMode = int.Parse(BToS(tmp2));
             }
             else
-            { i++; j1 = i; j = 0; tstrFixMode = 1; }
+            { i++; j1 = i; j = 0; iFixMode = 1; }
 
-            if (tstrFixMode != 1)
+            if (iFixMode != 1)
             {
                 int t = 0;
                 iSateCount = 0;
@@ -973,9 +973,9 @@ namespace CymeNex
             intDeg = ((int)dL) / 100;
             dF = ((dL / 100) - intDeg) * 100;
 
-            yt = (int)(((dL / 100) - intDeg) * 100);
-            zt = ((float)dF - yt) * 60;
-            xt = intDeg;
+            iDMSMin = (int)(((dL / 100) - intDeg) * 100);
+            fDMSSec = ((float)dF - iDMSMin) * 60;
+            iDMSDeg = intDeg;
 
         }
 

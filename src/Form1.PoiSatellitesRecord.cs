@@ -886,8 +886,8 @@ namespace CymeNex
 			
 					task_string = r_my_training.ReadLine();
 					string strGyroInfo = task_string;
-					string[] arrGyroInfo = strGyroInfo.Split(':',' ');
-					textBox4.Text=arrGyroInfo[1];
+					string[] spcalorie = strGyroInfo.Split(':',' ');
+					textBox4.Text=spcalorie[1];
 
 					task_string = r_my_training.ReadLine();
 					string my_record = task_string;
@@ -896,8 +896,8 @@ namespace CymeNex
 
 					task_string = r_my_training.ReadLine();
 					string str1 = task_string;
-					string[] tran = str1.Split(':',' ');
-					textBoxMyAVGSpeed.Text=tran[1];
+					string[] spavg = str1.Split(':',' ');
+					textBoxMyAVGSpeed.Text=spavg[1];
 
 					task_string = r_my_training.ReadLine();
 					string str2 = task_string;

@@ -42,30 +42,30 @@ namespace CymeNex
             if (iLanguage_Flag == 1) {
             // Only modes 1 to 3 change the label; any other value leaves the previous text. The
             // same holds for language flags other than 1 and 2 throughout.
-            if (tstrFixMode == 1)
+            if (iFixMode == 1)
             {
                 labelFix.Text = "NO";
             }
-            else if (tstrFixMode == 2)
+            else if (iFixMode == 2)
             {
                 labelFix.Text = "2D";
             }
-            else if (tstrFixMode == 3)
+            else if (iFixMode == 3)
             {
                 labelFix.Text = "3D";
             }
             }
             else if (iLanguage_Flag == 2)
             {
-            if (tstrFixMode == 1)
+            if (iFixMode == 1)
             {
                 labelFix.Text = "GPS未定位";
             }
-            else if (tstrFixMode == 2)
+            else if (iFixMode == 2)
             {
                 labelFix.Text = "2D";
             }
-            else if (tstrFixMode == 3)
+            else if (iFixMode == 3)
             {
                 labelFix.Text = "3D";
             }
@@ -95,19 +95,19 @@ namespace CymeNex
                 double temp;
                 int temp1 = 0;
 
-                // ConvertNMEAtoDMS leaves its result in xt, yt and zt. The latitude boxes must
-                // therefore be filled before the longitude call below reuses those fields.
+                // ConvertNMEAtoDMS leaves its result in iDMSDeg, iDMSMin and fDMSSec. The latitude
+                // boxes must therefore be filled before the longitude call below reuses those fields.
                 ConvertNMEAtoDMS(dLatNMEA);
 
-                textBoxLat.Text = xt.ToString();
-                textBoxLatM.Text = yt.ToString();
-                textBoxLatS.Text = zt.ToString();
+                textBoxLat.Text = iDMSDeg.ToString();
+                textBoxLatM.Text = iDMSMin.ToString();
+                textBoxLatS.Text = fDMSSec.ToString();
 
                 ConvertNMEAtoDMS(dLonNMEA);
 
-                textBoxLon.Text = xt.ToString();
-                textBoxLonM.Text = yt.ToString();
-                textBoxLonS.Text = zt.ToString();
+                textBoxLon.Text = iDMSDeg.ToString();
+                textBoxLonM.Text = iDMSMin.ToString();
+                textBoxLonS.Text = fDMSSec.ToString();
 
                 textBoxHeigh.Text = fAltitude.ToString();
                 temp1 = (int)dbAzimuth;
@@ -313,7 +313,7 @@ namespace CymeNex
         private void buttonStart_Click(object sender, EventArgs e)
         {
             // Only fix mode 1 blocks a start; any other mode proceeds.
-            if (tstrFixMode == 1)
+            if (iFixMode == 1)
             {
                 if (iLanguage_Flag == 1)
                 {
@@ -742,7 +742,7 @@ namespace CymeNex
 
         private void button3_Click_1(object sender, EventArgs e)
         {
-            if (tstrFixMode == 1)
+            if (iFixMode == 1)
             {
                 MessageBox.Show("Fix not available");
                 return;
@@ -964,11 +964,11 @@ namespace CymeNex
                             x1 = (int)(((fLon_Trip_POI[i8]) - temp_lon_min) * ratio_x);
                             if (checkBoxShow.Checked)
                             {
-                                POI_TYPE_2(x1 + spix -8 , y1 + spiy -8, fType_Trip_POI[i8], e);
+                                POI_TYPE_2(x1 + spix -8 , y1 + spiy -8, iType_Trip_POI[i8], e);
                             }
                             else
                             {
-                                POI_TYPE_1(x1 + spix, y1 + spiy, fType_Trip_POI[i8], e);
+                                POI_TYPE_1(x1 + spix, y1 + spiy, iType_Trip_POI[i8], e);
                             }
                             x01 = x1 - 5;
                             if (x01 < 0)

@@ -37,9 +37,9 @@ namespace CymeNex
                     }
                     else if (type == 2)
                     {
-                        Rr = bmpC116[i * 16 * 3 + j * 3 + 0];
-                        Gg = bmpC116[i * 16 * 3 + j * 3 + 1];
-                        Bb = bmpC116[i * 16 * 3 + j * 3 + 2];
+                        Rr = bmpC16[i * 16 * 3 + j * 3 + 0];
+                        Gg = bmpC16[i * 16 * 3 + j * 3 + 1];
+                        Bb = bmpC16[i * 16 * 3 + j * 3 + 2];
                     }
                     else
                     {
@@ -816,10 +816,10 @@ namespace CymeNex
 			}			
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void buttonOpenTrack_Click(object sender, System.EventArgs e)
 		{
-            // tstrFixMode 1 means no GPS fix. A track cannot start without a current position.
-            if (tstrFixMode == 1) //NotAvailable
+            // iFixMode 1 means no GPS fix. A track cannot start without a current position.
+            if (iFixMode == 1) //NotAvailable
             {
                 if (iLanguage_Flag == 1)//English
                 {
@@ -893,7 +893,7 @@ namespace CymeNex
                             r_poi_log_show.Close();
                             fLat_Trip_POI = new float[str_poi_count_show];
                             fLon_Trip_POI = new float[str_poi_count_show];
-                            fType_Trip_POI = new int[str_poi_count_show];
+                            iType_Trip_POI = new int[str_poi_count_show];
                             r_poi_log_show = new StreamReader(log_string_poi_show);
                             while (!r_poi_log_show.EndOfStream)
                             {
@@ -901,7 +901,7 @@ namespace CymeNex
                                 stArry_poi_show = str_poi_show.Split(new Char[] { ',' });
                                 fLat_Trip_POI[total_poi_show] = Single.Parse(stArry_poi_show[0]);
                                 fLon_Trip_POI[total_poi_show] = Single.Parse(stArry_poi_show[1]);
-                                fType_Trip_POI[total_poi_show] = Int32.Parse(stArry_poi_show[2]);
+                                iType_Trip_POI[total_poi_show] = Int32.Parse(stArry_poi_show[2]);
                                 total_poi_show++;
                             }
                             r_poi_log_show.Close();
@@ -991,23 +991,23 @@ namespace CymeNex
                 plot_index = 0;
                 int start_point = 0;
 
-                int Plot_index = 0;
+                int anchor_index = 0;
                 // Slot 0 is written before any check, so a track with no usable RMC sentence
                 // throws here and ends up in the outer message box.
-                fLat_Trip_Plot[plot_index] = fLat_Trip[Plot_index];
-                fLon_Trip_Plot[plot_index] = fLon_Trip[Plot_index];
+                fLat_Trip_Plot[plot_index] = fLat_Trip[anchor_index];
+                fLon_Trip_Plot[plot_index] = fLon_Trip[anchor_index];
                 plot_index++;
                 double dsum = 0;
                 double dtemp = 0;
-                while (Plot_index < total_trip_count - 2)
+                while (anchor_index < total_trip_count - 2)
                 {
                     dsum = 0;
                     // dsum adds each point's distance from the current anchor, not the length of
                     // each segment. With distances 0, 20 and 40 from the anchor, the sums are 0,
                     // 20 and 60, so the third point is the next plotted one.
-                    for (int i = Plot_index; i < total_trip_count; i++)
+                    for (int i = anchor_index; i < total_trip_count; i++)
                     {
-                        dtemp = CalLatLonByDiff(fLat_Trip[Plot_index], fLon_Trip[Plot_index], fLat_Trip[i], fLon_Trip[i]);
+                        dtemp = CalLatLonByDiff(fLat_Trip[anchor_index], fLon_Trip[anchor_index], fLat_Trip[i], fLon_Trip[i]);
                         dsum = dsum + dtemp;
                         // Roughly one plotted point per 50 units of that sum. The chosen point
                         // becomes the new anchor.
@@ -1015,7 +1015,7 @@ namespace CymeNex
                         {
                             fLat_Trip_Plot[plot_index] = fLat_Trip[i];
                             fLon_Trip_Plot[plot_index] = fLon_Trip[i];
-                            Plot_index = i;
+                            anchor_index = i;
                             plot_index++;
                             break;
                         }
@@ -1140,7 +1140,7 @@ namespace CymeNex
 			}
 		}
 
-		private void button2_Click_2(object sender, System.EventArgs e)
+		private void buttonStopTrack_Click(object sender, System.EventArgs e)
 		{
 			try
 			{
@@ -1175,9 +1175,9 @@ namespace CymeNex
 			}	
 		}
 
-		private void button4_Click(object sender, System.EventArgs e)
+		private void buttonOpenPOI_Click(object sender, System.EventArgs e)
 		{
-			if (tstrFixMode == 1) //NotAvailable
+			if (iFixMode == 1) //NotAvailable
 			{
                 if (iLanguage_Flag == 1)//English
                 {

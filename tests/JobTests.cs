@@ -18,7 +18,7 @@ public class JobTests
 
     internal static void Fix(App app, string lat = Lat0, double course = 45, string time = "021005.000")
     {
-        app.Send(() => Math.Abs(app.Get<double>("dLatDegree") - 25 - double.Parse(lat.Substring(2)) / 60) < 1e-9 && app.Get<int>("tstrFixMode") == 3,
+        app.Send(() => Math.Abs(app.Get<double>("dLatDegree") - 25 - double.Parse(lat.Substring(2)) / 60) < 1e-9 && app.Get<int>("iFixMode") == 3,
             App.Rmc(time, "A", lat, Lon0, 2.7, course),
             "GPGGA," + time + "," + lat + ",N," + Lon0 + ",E,1,07,1.1,35.5,M,15.0,M,,",
             "GPGSA,A,3,03,07,08,11,16,19,27,,,,,,1.9,1.1,1.5");
@@ -26,7 +26,7 @@ public class JobTests
 
     internal static void NoFix(App app)
     {
-        app.Send(() => app.Get<int>("tstrFixMode") == 1, "GPGSA,A,1,,,,,,,,,,,,,,,");
+        app.Send(() => app.Get<int>("iFixMode") == 1, "GPGSA,A,1,,,,,,,,,,,,,,,");
     }
 
     /// <summary>Starts a trip from page 1: logged under the base name, or unlogged when name is null.</summary>

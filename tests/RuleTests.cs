@@ -15,10 +15,10 @@ public class NmeaRules
     {
         using (App app = new App())
         {
-            app.Send(() => app.Get<int>("tstrFixMode") == 3, "GPGSA,A,3,03,07,08,,,,,,,,,,1.9,1.1,1.5");
+            app.Send(() => app.Get<int>("iFixMode") == 3, "GPGSA,A,3,03,07,08,,,,,,,,,,1.9,1.1,1.5");
             Assert.Equal(new[] { 3, 7, 8, 0 }, new ArraySegment<int>(app.Get<int[]>("iSateInUsed"), 0, 4));
             Assert.Equal(new[] { 3f, 1.9f, 1.1f, 1.5f }, new[] { app.Get<int>("iSateCount"), app.Get<float>("fPDOP"), app.Get<float>("fHDOP"), app.Get<float>("fVDOP") });
-            app.Send(() => app.Get<int>("tstrFixMode") == 1, "GPGSA,A,1,11,,,,,,,,,,,,9.9,9.9,9.9");
+            app.Send(() => app.Get<int>("iFixMode") == 1, "GPGSA,A,1,11,,,,,,,,,,,,9.9,9.9,9.9");
             Assert.Equal(3, app.Get<int[]>("iSateInUsed")[0]);
             Assert.Equal(1.1f, app.Get<float>("fHDOP"));
         }
@@ -69,8 +69,8 @@ public class NmeaRules
             Assert.Equal(-(121 + 36.4621 / 60), app.Form.ConvertNMEAtoLonDegree(12136.4621, "W"), 9);
             Assert.Equal(121 + 36.4621 / 60, app.Form.ConvertNMEAtoLonDegree(12136.4621, "E"), 9);
             app.Form.ConvertNMEAtoDMS(12136.4621);
-            Assert.Equal(new[] { 121, 36 }, new[] { app.Get<int>("xt"), app.Get<int>("yt") });
-            Assert.Equal(27.726, app.Get<float>("zt"), 3);
+            Assert.Equal(new[] { 121, 36 }, new[] { app.Get<int>("iDMSDeg"), app.Get<int>("iDMSMin") });
+            Assert.Equal(27.726, app.Get<float>("fDMSSec"), 3);
         }
     }
 
@@ -99,7 +99,7 @@ public class NmeaRules
             Assert.Equal(new[] { "錯誤" }, App.Dialogs(() => app = new App(port: false)));
             using (app)
             {
-                app.Set("tstrFixMode", 1);
+                app.Set("iFixMode", 1);
                 app.Tick();
                 Assert.Equal("GPS未定位", app.Text("labelFix"));
                 Assert.Equal("等待GPS中 ..... ", app.Text("GPSInfo"));
