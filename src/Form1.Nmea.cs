@@ -239,20 +239,20 @@ namespace CymeNex
                             cNmeaSentenceBufferGPS[m_InterDatalenGPS] = 0x23;
                             m_InputCheckSumGPS = 0x00;
                         }
-                        else if (mySerialBufferGPS[uiStartDataIndexGPS] == (byte)0xa0)
+                        else if (mySerialBufferGPS[uiStartDataIndexGPS] == 0xa0)
                         {
                             m_NmeaMessageIDGPS = 1;
                         }
                         break;
                     case 1:
 
-                        if (mySerialBufferGPS[uiStartDataIndexGPS] == (byte)0xa2)
+                        if (mySerialBufferGPS[uiStartDataIndexGPS] == 0xa2)
                         {
                             m_NmeaMessageIDGPS = 0;
                             m_InterDatalenGPS = 0;
                             m_uiSirfCountGPS++;
                         }
-                        if (mySerialBufferGPS[uiStartDataIndexGPS] == (byte)0xa0)
+                        if (mySerialBufferGPS[uiStartDataIndexGPS] == 0xa0)
                         {
                             m_NmeaMessageIDGPS = 1;
                         }

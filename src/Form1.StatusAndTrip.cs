@@ -220,8 +220,8 @@ namespace CymeNex
                         // Average in km/h is (metres / 1000) over (minutes / 60). temp1 is at
                         // least 1 here, so the divisor is never zero. Example: 3000 m over 30 min
                         // gives 3.0 / 0.5 = 6.0 km/h, then truncated to one decimal.
-                        f1 = (float)(dTool_Total_Dis / 1000.0f);
-                        f2 = (float)(temp1 / 60.0f);
+                        f1 = dTool_Total_Dis / 1000.0f;
+                        f2 = temp1 / 60.0f;
                         f1 = f1 / f2;
                         temp1 = (int)(f1 * 10.0f);
                         temp = temp1 / 10.0f;
@@ -235,19 +235,19 @@ namespace CymeNex
                         f3 = 0;
                         if (track_type == 0)
                         {
-                            f3 = (float)((weigh_type * 10 + 5) * K_Walk * iTotal_Time / 60.0f);
+                            f3 = (weigh_type * 10 + 5) * K_Walk * iTotal_Time / 60.0f;
                         }
                         else if (track_type == 1)
                         {
-                            f3 = (float)((weigh_type * 10 + 5) * K_Run * iTotal_Time / 60.0f);
+                            f3 = (weigh_type * 10 + 5) * K_Run * iTotal_Time / 60.0f;
                         }
                         else if (track_type == 2)
                         {
-                            f3 = (float)((weigh_type * 10 + 5) * 3.0f * iTotal_Time / 60.0f);
+                            f3 = (weigh_type * 10 + 5) * 3.0f * iTotal_Time / 60.0f;
                         }
                         else
                         {
-                            f3 = (float)((weigh_type * 10 + 5) * 0.0f * iTotal_Time / 60.0f);
+                            f3 = (weigh_type * 10 + 5) * 0.0f * iTotal_Time / 60.0f;
                         }
                         temp1 = (int)(f3 * 10.0f);
                         temp = temp1 / 10.0f;
@@ -949,7 +949,7 @@ namespace CymeNex
                     y1 = piy - (int)(((fLat_Trip_now) - temp_lat_min) * ratio_y);
                     x1 = (int)(((fLon_Trip_now) - temp_lon_min) * ratio_x);
                     // The current position is drawn as a dark blue arrow turned to the heading.
-                    float rad1 = (float)(iHeading_Trip_now * PI / 180.0f);
+                    float rad1 = iHeading_Trip_now * PI / 180.0f;
                     DrawPolygonP(x1 + spix, y1 + spiy, 1.5f, 10.0f, System.Drawing.Color.DarkBlue, rad1, e);
                     int i7 = 0;
                     int x01;

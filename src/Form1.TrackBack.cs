@@ -1048,14 +1048,14 @@ namespace CymeNex
 
                 //Transfer
                 if (temp_lat_diff < 0.00009)
-                    temp_lat_diff = (float)0.009;
+                    temp_lat_diff = 0.009f;
                 // A span under 0.00009 degrees on either axis, such as a track of one point, is
                 // replaced by 0.009. This keeps the pixels-per-degree ratios below finite and
                 // moderate.
                 if (temp_lon_diff < 0.00009)
-                    temp_lon_diff = (float)0.009;
-                ratio_y = (float)(piy / temp_lat_diff);
-                ratio_x = (float)(pix / temp_lon_diff);
+                    temp_lon_diff = 0.009f;
+                ratio_y = piy / temp_lat_diff;
+                ratio_x = pix / temp_lon_diff;
                 start_index = 0;
                 track_predict = 0;
                 track_step = 0;
