@@ -674,12 +674,7 @@ namespace CymeNex
 
         private void ParseGGA(byte[] pData, int total)
         {
-            string strDebug = NMEA_STRING;
-            string[] splitStr;
-            int splitStrlen;
-
-            splitStr = strDebug.Split(new char[] { ',', '*' });
-            splitStrlen = splitStr.Length;
+            string[] splitStr = NMEA_STRING.Split(new char[] { ',', '*' });
 
             if (splitStr[9] != "")
             {
@@ -690,8 +685,6 @@ namespace CymeNex
 
         private void ParseGSA(byte[] pData, int total)
         {
-            string splitStr = BToS(pData);
-
             int i = 7, j = 0, k;
             int j1;
 

@@ -872,46 +872,39 @@ namespace CymeNex
 					// Next line is my mode
 					string task_string = r_my_training.ReadLine();
 					// Expected layout after the skipped header: seven lines in this order. They
-					// are mode, the line read into strGyroInfo, total trip, average speed, trip
-					// time, max speed and max height.
-					string str = task_string;
+					// are mode, calories, total trip, average speed, trip time, max speed and max
+					// height.
 					// Split on ':' and ' ' and take token 1, so a value must contain neither
 					// character. "Mode:Walk" shows "Walk", "Mode: Walk" shows an empty string, and
 					// "Time:01:20:30" shows "01".
-					string[] spmode = str.Split(':',' ');
+					string[] spmode = task_string.Split(':',' ');
 					// A missing line makes ReadLine return null and Split throw; a line with no
 					// separator makes index 1 throw. Both land in the catch below, and text boxes
 					// filled before that point keep their new values.
 					textBoxMyMode.Text=spmode[1];
 			
 					task_string = r_my_training.ReadLine();
-					string strGyroInfo = task_string;
-					string[] spcalorie = strGyroInfo.Split(':',' ');
+					string[] spcalorie = task_string.Split(':',' ');
 					textBox4.Text=spcalorie[1];
 
 					task_string = r_my_training.ReadLine();
-					string my_record = task_string;
-					string[] my_record_array = my_record.Split(':',' ');
+					string[] my_record_array = task_string.Split(':',' ');
 					textBoxMyTotalTrip.Text=my_record_array[1];
 
 					task_string = r_my_training.ReadLine();
-					string str1 = task_string;
-					string[] spavg = str1.Split(':',' ');
+					string[] spavg = task_string.Split(':',' ');
 					textBoxMyAVGSpeed.Text=spavg[1];
 
 					task_string = r_my_training.ReadLine();
-					string str2 = task_string;
-					string[] ttime = str2.Split(':',' ');
+					string[] ttime = task_string.Split(':',' ');
 					textBoxMyTripTime.Text=ttime[1];
 
 					task_string = r_my_training.ReadLine();
-					string str3 = task_string;
-					string[] me = str3.Split(':',' ');
+					string[] me = task_string.Split(':',' ');
 					textBoxMyMaxSpeed.Text=me[1];
 
 					task_string = r_my_training.ReadLine();
-					string str4 = task_string;
-					string[] mh = str4.Split(':',' ');
+					string[] mh = task_string.Split(':',' ');
 					textBoxMyMaxHeigh.Text=mh[1];
 
 					r_my_training.Close();

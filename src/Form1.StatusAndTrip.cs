@@ -336,35 +336,21 @@ namespace CymeNex
                 sfd1.Filter = "nmea files (*.nmea)|*.nmea";
                 sfd1.AddExtension = false;
 
-                int year1;
-                int month1;
-                int day1;
-                int hour1;
-                int min1;
-                int sec1;
-
-                year1 = iYear;
-                month1 = iMonth;
-                day1 = iDay;
-                hour1 = iUTCHour;
-                min1 = iUTCMin;
-                sec1 = iUTCSec;
-
                 // The file name uses the local hour, wrapped like the display. Month, day, hour,
                 // minute and second are zero-padded to two digits, so month 3 becomes 03 and
                 // 6:05:09 becomes 060509. The year is not padded.
-                hour1 = iUTCHour + UTC_Shift;
+                int hour1 = iUTCHour + UTC_Shift;
                 if (hour1 >= 24)
                 {
                     hour1= hour1 - 24;
                 }
-                string tstr1 = month1.ToString();
+                string tstr1 = iMonth.ToString();
                 if (tstr1.Length < 2)
                 {
                     tstr1 = "0" + tstr1;
                 }
 
-                string tstr2 = day1.ToString();
+                string tstr2 = iDay.ToString();
                 if (tstr2.Length < 2)
                 {
                     tstr2 = "0" + tstr2;
@@ -375,23 +361,18 @@ namespace CymeNex
                 {
                     tstr3 = "0" + tstr3;
                 }
-                string tstr4 = min1.ToString();
+                string tstr4 = iUTCMin.ToString();
                 if (tstr4.Length < 2)
                 {
                     tstr4 = "0" + tstr4;
                 }
-                string tstr5 = sec1.ToString();
+                string tstr5 = iUTCSec.ToString();
                 if (tstr5.Length < 2)
                 {
                     tstr5 = "0" + tstr5;
                 }
 
-                string temp_s1;
-
-                temp_s1 = "\\MyFlashDisk\\OutDoor\\" + year1.ToString() + tstr1 + tstr2 + tstr3 + tstr4 + tstr5;
-
-
-                sfd1.FileName = temp_s1;
+                sfd1.FileName = "\\MyFlashDisk\\OutDoor\\" + iYear.ToString() + tstr1 + tstr2 + tstr3 + tstr4 + tstr5;
 
                 if (sfd1.ShowDialog() == DialogResult.OK)
                 {
@@ -529,32 +510,18 @@ namespace CymeNex
             FileStream fs1 = new FileStream(log_string_my_w, FileMode.Create);
             fs1.Close();
 
-            int year1;
-            int month1;
-            int day1;
-            int hour1;
-            int min1;
-            int sec1;
-
-            year1 = iYear;
-            month1 = iMonth;
-            day1 = iDay;
-            hour1 = iUTCHour;
-            min1 = iUTCMin;
-            sec1 = iUTCSec;
-
-            hour1 = iUTCHour + UTC_Shift;
+            int hour1 = iUTCHour + UTC_Shift;
             if (hour1 >= 24)
             {
                 hour1 = hour1 - 24;
             }
-            string tstr1 = month1.ToString();
+            string tstr1 = iMonth.ToString();
             if (tstr1.Length < 2)
             {
                 tstr1 = "0" + tstr1;
             }
 
-            string tstr2 = day1.ToString();
+            string tstr2 = iDay.ToString();
             if (tstr2.Length < 2)
             {
                 tstr2 = "0" + tstr2;
@@ -565,22 +532,19 @@ namespace CymeNex
             {
                 tstr3 = "0" + tstr3;
             }
-            string tstr4 = min1.ToString();
+            string tstr4 = iUTCMin.ToString();
             if (tstr4.Length < 2)
             {
                 tstr4 = "0" + tstr4;
             }
-            string tstr5 = sec1.ToString();
+            string tstr5 = iUTCSec.ToString();
             if (tstr5.Length < 2)
             {
                 tstr5 = "0" + tstr5;
             }
 
-            string temp_s1;
-
-            temp_s1 = year1.ToString() + "/" + tstr1 + "/" + tstr2 + "  " + tstr3 + ":" + tstr4 + ":" + tstr5;
             w_my_training = new StreamWriter(log_string_my_w);
-            w_my_training.WriteLine(temp_s1);
+            w_my_training.WriteLine(iYear.ToString() + "/" + tstr1 + "/" + tstr2 + "  " + tstr3 + ":" + tstr4 + ":" + tstr5);
 
             
             if (iLanguage_Flag == 1)

@@ -111,32 +111,25 @@ namespace CymeNex
                     FSWMy.Close();
                 }
 
-                int dYear = iYear;
-                int dMonth = iMonth;
-                int dDate = iDay;
-                int dHour = iUTCHour;
-                int dMinute = iUTCMin;
-                int dSecond = iUTCSec;
                 #region GMT_TO_LocalTime
                 // Only the hour is shifted, wrapping once past 24: UTC 22 with shift 8 gives 30 →
                 // 6. Year, month and day are written as received.
                 int tempLocalTime = iUTCHour + UTC_Shift;
                 if (tempLocalTime >= 24) tempLocalTime = tempLocalTime - 24;
-                dHour = tempLocalTime;
                 #endregion GMT_TO_LocalTime
-                string str_Month = dMonth.ToString();
+                string str_Month = iMonth.ToString();
                 // Zero-pads each field to two digits, 7 → "07", giving yyyy/MM/dd  HH:mm:ss with
                 // two spaces between date and time.
                 if (str_Month.Length < 2) str_Month = "0" + str_Month;
-                string str_Date = dDate.ToString();
+                string str_Date = iDay.ToString();
                 if (str_Date.Length < 2) str_Date = "0" + str_Date;
-                string str_Hour = dHour.ToString();
+                string str_Hour = tempLocalTime.ToString();
                 if (str_Hour.Length < 2) str_Hour = "0" + str_Hour;
-                string str_Minute = dMinute.ToString();
+                string str_Minute = iUTCMin.ToString();
                 if (str_Minute.Length < 2) str_Minute = "0" + str_Minute;
-                string str_Second = dSecond.ToString();
+                string str_Second = iUTCSec.ToString();
                 if (str_Second.Length < 2) str_Second = "0" + str_Second;
-                string Datetime = dYear.ToString() + "/" + str_Month + "/" + str_Date + "  " + str_Hour + ":" + str_Minute + ":" + str_Second;
+                string Datetime = iYear.ToString() + "/" + str_Month + "/" + str_Date + "  " + str_Hour + ":" + str_Minute + ":" + str_Second;
              
                 w_my_training = new StreamWriter(log_string_my_w);
                 w_my_training.WriteLine(Datetime);
@@ -176,9 +169,8 @@ namespace CymeNex
             
 			try
 			{   
-				string NMEA_String = NMEA_STRING;
 				// Splitting on '*' as well keeps the checksum out of the last data field.
-				string[] Split_String_Array = NMEA_String.Split(new Char [] {',', '*'});
+				string[] Split_String_Array = NMEA_STRING.Split(new Char [] {',', '*'});
 				int str_Ary_Count = Split_String_Array.Length;
 
 				//$GPRMC,040040.000,A,2503.6402,N,12136.4621,E,0.03,76.76,100702,,*1B
@@ -494,7 +486,6 @@ namespace CymeNex
                     }
                     else
                     {
-                        dtemp = 0;
                         dtemp = CalLatLonByDiff(fLat_Trip_now, fLon_Trip_now, fLat_Trip[start_index], fLon_Trip[start_index]);
 
                         // Drifting past track_predict from the target only counts once it also
@@ -678,9 +669,7 @@ namespace CymeNex
 		{
 			try
 			{   
-				string NMEA_String = NMEA_STRING;
-				string[] Split_String_Array = NMEA_String.Split(new Char [] {',', '*'});
-				int str_Ary_Count = Split_String_Array.Length;
+				string[] Split_String_Array = NMEA_STRING.Split(new Char [] {',', '*'});
 
 				//$GPRMC,040040.000,A,2503.6402,N,12136.4621,E,0.03,76.76,100702,,*1B
 				
@@ -1261,12 +1250,10 @@ namespace CymeNex
 				r_poi_track = null;
 				//Combo
 				comboBoxIndex.Visible=true;
-				int temp_int=0;
 				// Combo entries are numbered from 1, while the arrays are indexed from 0.
 				for(int i=0;i<total_poi_track;i++)
 				{
-					temp_int = i+1;
-					comboBoxIndex.Items.Add(temp_int.ToString());
+					comboBoxIndex.Items.Add((i+1).ToString());
 				}
 				// An empty file leaves the combo empty, so this throws and the outer catch shows
 				// the message.
