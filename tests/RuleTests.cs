@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using CymeNex;
 using Xunit;
 
-/// <summary>The rules, branches and error paths that the jobs rest on.</summary>
+/// <summary>The rules, branches and error paths that the features rest on.</summary>
 public class NmeaRules
 {
     [Fact]
@@ -131,7 +131,7 @@ public class GuidanceRules
 
     static void Load(App app, string track)
     {
-        JobTests.Fix(app, "2503.6947");
+        FeatureTests.Fix(app, "2503.6947");
         app.Page(2);
         App.Dialogs(() => app.Click("buttonOpenTrack"), App.Pick(track));
     }
@@ -142,13 +142,13 @@ public class GuidanceRules
         using (App app = new App())
         {
             string track = app.File("t.nmea");
-            File.WriteAllLines(track, new[] { App.Nmea(App.Rmc("021000.000", "A", "2503.6402", JobTests.Lon0, 1, 100)),
+            File.WriteAllLines(track, new[] { App.Nmea(App.Rmc("021000.000", "A", "2503.6402", FeatureTests.Lon0, 1, 100)),
                 App.Nmea("GPRMC,021001.000,A,2503.6500,N,12136.4621,E,1.00,,151226,,"),
-                App.Nmea(App.Rmc("021002.000", "A", "2503.6947", JobTests.Lon0, 1, 270)) });
+                App.Nmea(App.Rmc("021002.000", "A", "2503.6947", FeatureTests.Lon0, 1, 270)) });
             Load(app, track);
             Assert.Equal(2, app.Get<int>("total_trip_count"));
             Assert.Equal(new short[] { 90, 280 }, app.Get<short[]>("iHeading_Trip"));
-            Assert.Equal((float)JobTests.Deg0, app.Get<float[]>("fLat_Trip")[1]);
+            Assert.Equal((float)FeatureTests.Deg0, app.Get<float[]>("fLat_Trip")[1]);
         }
     }
 
@@ -157,14 +157,14 @@ public class GuidanceRules
     {
         using (App app = new App())
         {
-            Load(app, JobTests.WriteTrack(app));
+            Load(app, FeatureTests.WriteTrack(app));
             app.Get<RadioButton>("radioButton1").Checked = true;
             Panel panel3 = app.Get<Panel>("panel3");
             panel3.Refresh();
             Assert.Equal("100", app.Text("textBoxTarget"));
             List<string> shown = App.Dialogs(delegate
             {
-                JobTests.Fix(app, "2503.6430", 180, "021006.000");
+                FeatureTests.Fix(app, "2503.6430", 180, "021006.000");
                 panel3.Refresh();
             });
             Assert.Equal(new[] { "Mission Accomplish !!!" }, shown);
@@ -177,7 +177,7 @@ public class GuidanceRules
     {
         using (App app = new App())
         {
-            Load(app, JobTests.WriteTrack(app));
+            Load(app, FeatureTests.WriteTrack(app));
             Panel panel2 = app.Get<Panel>("panel2");
             Assert.Empty(App.Dialogs(() => panel2.Refresh()));
             app.Get<CheckBox>("checkBoxShow").Checked = true;
@@ -191,7 +191,7 @@ public class GuidanceRules
     {
         using (App app = new App())
         {
-            Load(app, JobTests.WriteTrack(app));
+            Load(app, FeatureTests.WriteTrack(app));
             app.Click("buttonStopTrack");
             Assert.False(app.Get<bool>("bMap"));
             Assert.Null(app.Get<Thread>("TracThread"));
@@ -206,11 +206,11 @@ public class GuidanceRules
     {
         using (App app = new App())
         {
-            JobTests.NoFix(app);
+            FeatureTests.NoFix(app);
             Assert.Equal(new[] { "Fix not available" }, App.Dialogs(() => app.Click("buttonOpenTrack")));
-            string track = JobTests.WriteTrack(app);
+            string track = FeatureTests.WriteTrack(app);
             File.WriteAllText(app.File("walk_poi.dat"), "25.06,121.60\r\n");
-            JobTests.Fix(app);
+            FeatureTests.Fix(app);
             List<string> shown = App.Dialogs(() => app.Click("buttonOpenTrack"), App.Pick(track));
             Assert.StartsWith("Not a POI format!!!", Assert.Single(shown));
             Assert.False(app.Get<bool>("bMap"));
@@ -228,7 +228,7 @@ public class GuidanceRules
     {
         using (App app = new App())
         {
-            JobTests.Fix(app);
+            FeatureTests.Fix(app);
             File.WriteAllLines(app.File("bad.dat"), new[] { "25.0607,121.6077,0", "25.0616;121.6077;2" });
             List<string> shown = App.Dialogs(() => app.Click("buttonOpenPOI"), App.Pick(app.File("bad.dat")));
             Assert.StartsWith("Not a POI format!!!", Assert.Single(shown));
@@ -257,7 +257,7 @@ public class TripRules
     {
         using (App app = new App())
         {
-            JobTests.NoFix(app);
+            FeatureTests.NoFix(app);
             Assert.Equal(new[] { "Fix not available" }, App.Dialogs(() => app.Click("buttonStart")));
             Assert.False(app.Get<bool>("bTool"));
             Assert.False(app.Get<Button>("buttonStop").Enabled);
@@ -269,7 +269,7 @@ public class TripRules
     {
         using (App app = new App())
         {
-            JobTests.Fix(app);
+            FeatureTests.Fix(app);
             File.WriteAllText(app.File("T.nmea"), "old");
             app.Get<CheckBox>("checkBoxLog").Checked = true;
             List<string> shown = App.Dialogs(() => app.Click("buttonStart"), App.Pick(app.File("T")), App.Press("No"));
@@ -287,7 +287,7 @@ public class TripRules
     {
         using (App app = new App())
         {
-            JobTests.Fix(app);
+            FeatureTests.Fix(app);
             app.Set("SetFile", app.File("Setting.txt"));
             app.Set("log_string_my_w", app.File("x_training.txt"));
             double[] calories = new double[4];
@@ -296,7 +296,7 @@ public class TripRules
                 app.Page(6);
                 app.Get<ComboBox>("comboBoxModeSelect").SelectedIndex = mode;
                 app.Get<ComboBox>("comboBoxWeightSelect").SelectedIndex = 7;
-                JobTests.StartTrip(app, null);
+                FeatureTests.StartTrip(app, null);
                 app.Tick(120);
                 calories[mode] = double.Parse(app.Text("textBox4"));
                 app.Click("buttonStop");
@@ -310,8 +310,8 @@ public class TripRules
     {
         using (App app = new App())
         {
-            JobTests.Fix(app);
-            JobTests.StartTrip(app, "T");
+            FeatureTests.Fix(app);
+            FeatureTests.StartTrip(app, "T");
             app.Tick();
             app.Form.Close();
             string[] summary = File.ReadAllLines(app.File("T_training.txt"));
@@ -328,8 +328,8 @@ public class TripRules
         {
             using (App app = new App())
             {
-                JobTests.Fix(app);
-                JobTests.StartTrip(app, null);
+                FeatureTests.Fix(app);
+                FeatureTests.StartTrip(app, null);
                 app.Click("button3");
                 app.Tick();
                 app.Click("buttonStop");
@@ -349,12 +349,12 @@ public class TripRules
     {
         using (App app = new App())
         {
-            JobTests.Fix(app);
+            FeatureTests.Fix(app);
             File.WriteAllLines(app.File("T_poi.dat"), new[] { "1,2,3", "4,5,6" });
-            JobTests.StartTrip(app, "T");
+            FeatureTests.StartTrip(app, "T");
             app.Click("button3");
             Assert.Single(File.ReadAllLines(app.File("T_poi.dat")));
-            JobTests.NoFix(app);
+            FeatureTests.NoFix(app);
             Assert.Equal(new[] { "Fix not available" }, App.Dialogs(() => app.Click("button3")));
             Assert.Single(File.ReadAllLines(app.File("T_poi.dat")));
         }
@@ -365,9 +365,9 @@ public class TripRules
     {
         using (App app = new App())
         {
-            JobTests.Fix(app);
+            FeatureTests.Fix(app);
             app.Set("SetFile", app.File("Setting.txt"));
-            JobTests.StartTrip(app, "T");
+            FeatureTests.StartTrip(app, "T");
             app.Page(6);
             app.Page(0);
             Assert.False(File.Exists(app.Get<string>("SetFile")));
@@ -384,8 +384,8 @@ public class TripRules
             Assert.StartsWith("There are error!!!,", Assert.Single(shown));
             Assert.Equal("Run", app.Text("textBoxMyMode"));
 
-            JobTests.Fix(app);
-            JobTests.StartTrip(app, "T");
+            FeatureTests.Fix(app);
+            FeatureTests.StartTrip(app, "T");
             Assert.Equal(new[] { "Trip computer is running!!!" }, App.Dialogs(() => app.Click("buttonOpenRecord")));
         }
     }
@@ -398,7 +398,7 @@ public class ReplayRules
     {
         using (App app = new App())
         {
-            app.Call("Read_Sim_Data", JobTests.WriteTrack(app));
+            app.Call("Read_Sim_Data", FeatureTests.WriteTrack(app));
             app.Set("sim_enable", true);
             app.Tick(8);
             Assert.Equal(6, app.Get<int>("total_sim_count_n"));

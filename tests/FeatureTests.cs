@@ -8,8 +8,8 @@ using System.Windows.Forms;
 using CymeNex;
 using Xunit;
 
-/// <summary>One test for each job of the program, through Form1 as Main joins it.</summary>
-public class JobTests
+/// <summary>One test for each feature of the program, through Form1 as Main joins it.</summary>
+public class FeatureTests
 {
     internal const string Lat0 = "2503.6402", Lon0 = "12136.4621";
     // 0.0542 minutes of latitude north of Lat0: 100 m on the program's flat map
