@@ -183,7 +183,7 @@ namespace CymeNex
         int total_poi_track;
         float[] fLat_POI_Track, fLon_POI_Track;
         int[] iType_POI_Track;
-        int iselect_poi_type;
+        int iselect_poi_index;
         float fLat_POI_target, fLon_POI_target;
 
         // 16 x 16 POI icons, 3 bytes a pixel: blank placeholders

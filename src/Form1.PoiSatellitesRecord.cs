@@ -65,13 +65,13 @@ namespace CymeNex
 		{
 		    // An item must be selected. Otherwise SelectedIndex is -1 and the array lookups below
 		    // throw.
-		    iselect_poi_type = comboBoxIndex.SelectedIndex;
+		    iselect_poi_index = comboBoxIndex.SelectedIndex;
 		    
 		    bMapPOI = true;
             // The target is copied once here. The combo box is disabled just below, so the target
             // cannot change until guidance ends.
-            fLat_POI_target = fLat_POI_Track[iselect_poi_type];
-            fLon_POI_target = fLon_POI_Track[iselect_poi_type];
+            fLat_POI_target = fLat_POI_Track[iselect_poi_index];
+            fLon_POI_target = fLon_POI_Track[iselect_poi_index];
 		    
 
 		    /*功能關閉*/
@@ -125,8 +125,8 @@ namespace CymeNex
 		{
 		    // One index is used for all three track arrays, so the combo items must be in the same
 		    // order as those arrays.
-		    iselect_poi_type = comboBoxIndex.SelectedIndex;
-            int iType_POI_POI = iType_POI_Track[iselect_poi_type];
+		    iselect_poi_index = comboBoxIndex.SelectedIndex;
+            int iType_POI_POI = iType_POI_Track[iselect_poi_index];
 			
 			//iType_POI_Track值為 0:入口  1:未知  2:獎勵  3:指示
 			if(iType_POI_POI == 0)
@@ -135,8 +135,8 @@ namespace CymeNex
 				pictureBox3.Visible = false;
 				pictureBox2.Visible = false;
 				pictureBox1.Visible = true;
-				labelPoiLat.Text = fLat_POI_Track[iselect_poi_type].ToString();
-				labelPoiLon.Text = fLon_POI_Track[iselect_poi_type].ToString();
+				labelPoiLat.Text = fLat_POI_Track[iselect_poi_index].ToString();
+				labelPoiLon.Text = fLon_POI_Track[iselect_poi_index].ToString();
 			}
 			else if(iType_POI_POI == 1)
 			{
@@ -144,8 +144,8 @@ namespace CymeNex
 				pictureBox3.Visible = false;
 				pictureBox2.Visible = true;
 				pictureBox1.Visible = false;
-					labelPoiLat.Text = fLat_POI_Track[iselect_poi_type].ToString();
-					labelPoiLon.Text = fLon_POI_Track[iselect_poi_type].ToString();
+					labelPoiLat.Text = fLat_POI_Track[iselect_poi_index].ToString();
+					labelPoiLon.Text = fLon_POI_Track[iselect_poi_index].ToString();
 			}
 			else if(iType_POI_POI == 2)
 			{
@@ -153,8 +153,8 @@ namespace CymeNex
 				pictureBox3.Visible = true;
 				pictureBox2.Visible = false;
 				pictureBox1.Visible = false;
-				labelPoiLat.Text = fLat_POI_Track[iselect_poi_type].ToString();
-				labelPoiLon.Text = fLon_POI_Track[iselect_poi_type].ToString();
+				labelPoiLat.Text = fLat_POI_Track[iselect_poi_index].ToString();
+				labelPoiLon.Text = fLon_POI_Track[iselect_poi_index].ToString();
 			}
 			else
 			{
@@ -163,8 +163,8 @@ namespace CymeNex
 				pictureBox3.Visible = false;
 				pictureBox2.Visible = false;
 				pictureBox1.Visible = false;
-					labelPoiLat.Text = fLat_POI_Track[iselect_poi_type].ToString();
-					labelPoiLon.Text = fLon_POI_Track[iselect_poi_type].ToString();
+					labelPoiLat.Text = fLat_POI_Track[iselect_poi_index].ToString();
+					labelPoiLon.Text = fLon_POI_Track[iselect_poi_index].ToString();
 			}
 		}
 		

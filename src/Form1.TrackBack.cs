@@ -164,13 +164,13 @@ namespace CymeNex
 		/// counted only when all of them are non-empty. An early return leaves the slot uncounted,
 		/// so the next sentence overwrites any half-written values.
 		/// </summary>
-		private void ParseRMC_Trip(string NMEA_STRING)
+		private void ParseRMC_Trip(string strRmc)
 		{
             
 			try
 			{   
 				// Splitting on '*' as well keeps the checksum out of the last data field.
-				string[] Split_String_Array = NMEA_STRING.Split(new Char [] {',', '*'});
+				string[] Split_String_Array = strRmc.Split(new Char [] {',', '*'});
 				int str_Ary_Count = Split_String_Array.Length;
 
 				//$GPRMC,040040.000,A,2503.6402,N,12136.4621,E,0.03,76.76,100702,,*1B
@@ -275,7 +275,7 @@ namespace CymeNex
 
                 double temp_ang_target = 0;
                 double angle_diff = 0;
-                int dist_index = 0;
+                int dist_target = 0;
 
                 // This mode skips the track and points straight at the last point of the reversed
                 // track, where recording began.
@@ -297,10 +297,10 @@ namespace CymeNex
                         angle_diff = 360.0 - angle_diff;
                     }
 
-                    dist_index = (int)CalLatLonByDiff(fLat_Trip_now, fLon_Trip_now, fLat_Trip[total_trip_count - 1], fLon_Trip[total_trip_count - 1]);
-                    textBoxTarget.Text = dist_index.ToString();
+                    dist_target = (int)CalLatLonByDiff(fLat_Trip_now, fLon_Trip_now, fLat_Trip[total_trip_count - 1], fLon_Trip[total_trip_count - 1]);
+                    textBoxTarget.Text = dist_target.ToString();
                     track_step = 0;
-                    if (dist_index < iFinish_Dis)
+                    if (dist_target < iFinish_Dis)
                     {
                         bMap = false;
                         if (TracThread != null)
@@ -372,11 +372,11 @@ namespace CymeNex
                     // track.
                     if (track_step == 0)
                     {
-                        // dist_index begins as the distance to the last point, so the Min scan
+                        // dist_target begins as the distance to the last point, so the Min scan
                         // below can only go down from there. start_index defaults to that last
                         // point.
-                        dist_index = (int)CalLatLonByDiff(fLat_Trip_now, fLon_Trip_now, fLat_Trip[total_trip_count - 1], fLon_Trip[total_trip_count - 1]);
-                        if (dist_index < iFinish_Dis)
+                        dist_target = (int)CalLatLonByDiff(fLat_Trip_now, fLon_Trip_now, fLat_Trip[total_trip_count - 1], fLon_Trip[total_trip_count - 1]);
+                        if (dist_target < iFinish_Dis)
                         {
                             bMap = false;
                             if (TracThread != null)
@@ -422,11 +422,11 @@ namespace CymeNex
                             for (i = 0; i < total_trip_count; i++)
                             {
                                 dtemp = CalLatLonByDiff(fLat_Trip_now, fLon_Trip_now, fLat_Trip[i], fLon_Trip[i]);
-                                dist_index = Math.Min(dist_index, (int)dtemp);
+                                dist_target = Math.Min(dist_target, (int)dtemp);
                                 // Comparing after Math.Min keeps the last index that reaches the
                                 // minimum, so equal distances favour the later point, nearer the
                                 // end of the replay.
-                                if (dist_index == (int)dtemp)
+                                if (dist_target == (int)dtemp)
                                 {
                                     start_index = i;
                                 }
@@ -435,7 +435,7 @@ namespace CymeNex
                             // A nearest point inside the ring (track_predict - 10, track_predict)
                             // is close enough to lock on. The target skips 3 points ahead, but
                             // never past the last index.
-                            if ((dist_index < track_predict) && (dist_index > (track_predict - 10.0f)))
+                            if ((dist_target < track_predict) && (dist_target > (track_predict - 10.0f)))
                             {
                                 track_step = 1;
                                 if ((start_index + 3) <= (total_trip_count - 1))
@@ -443,7 +443,7 @@ namespace CymeNex
                                     start_index = start_index + 3;
                                 }
                             }
-                            else if (dist_index < track_predict)
+                            else if (dist_target < track_predict)
                             {
                                 // When closer than track_predict, the loop adds segment lengths to
                                 // the distance to the nearest point. It stops at the first index
@@ -451,12 +451,12 @@ namespace CymeNex
                                 // nearest 12 m and segments of 10 m, the sums are 22 and then 32,
                                 // so it stops one point after the nearest. The +3 below then
                                 // applies.
-                                dist_index = (int)CalLatLonByDiff(fLat_Trip_now, fLon_Trip_now, fLat_Trip[start_index], fLon_Trip[start_index]);
+                                dist_target = (int)CalLatLonByDiff(fLat_Trip_now, fLon_Trip_now, fLat_Trip[start_index], fLon_Trip[start_index]);
                                 for (i = start_index; i < (total_trip_count - 1); i++)
                                 {
                                     dtemp = CalLatLonByDiff(fLat_Trip[i], fLon_Trip[i], fLat_Trip[i + 1], fLon_Trip[i + 1]);
-                                    dist_index = dist_index + (int)dtemp;
-                                    if (dist_index > track_predict)
+                                    dist_target = dist_target + (int)dtemp;
+                                    if (dist_target > track_predict)
                                     {
                                         break;
                                     }
@@ -481,7 +481,7 @@ namespace CymeNex
                                 angle_diff = iHeading_Trip_now - temp_ang_target;
                                 angle_diff = 360.0 - angle_diff;
                             }
-                            textBoxTarget.Text = dist_index.ToString();
+                            textBoxTarget.Text = dist_target.ToString();
                         }
                     }
                     else
@@ -630,12 +630,12 @@ namespace CymeNex
 		/// Counts the $GPRMC lines, allocates one slot per line, then reopens the file and parses.
 		/// total_sim_count ends up as the number of complete sentences.
 		/// </summary>
-		public void Read_Sim_Data(string temp_string)
+		public void Read_Sim_Data(string strFileName)
 		{
 			string str;
 			int temp_n = 0;
 
-			r_log_sim = new StreamReader(temp_string);
+			r_log_sim = new StreamReader(strFileName);
 			while(!r_log_sim.EndOfStream)
 			{	
 				str = r_log_sim.ReadLine();
@@ -649,7 +649,7 @@ namespace CymeNex
 			iHeading_Sim = new short[temp_n];
 			dSpeed_Sim = new double[temp_n];
 			r_log_sim.Close();
-			r_log_sim = new StreamReader(temp_string);
+			r_log_sim = new StreamReader(strFileName);
 			total_sim_count = 0;
 			total_sim_count_n = 0;
 			while(!r_log_sim.EndOfStream)
@@ -665,11 +665,11 @@ namespace CymeNex
 		/// Field 7 holds speed in addition to the trip fields. A sentence with fewer than 9 fields
 		/// throws on the index. The catch shows the error and the point is not counted.
 		/// </summary>
-		private void ParseRMC_Sim(string NMEA_STRING)
+		private void ParseRMC_Sim(string strRmc)
 		{
 			try
 			{   
-				string[] Split_String_Array = NMEA_STRING.Split(new Char [] {',', '*'});
+				string[] Split_String_Array = strRmc.Split(new Char [] {',', '*'});
 
 				//$GPRMC,040040.000,A,2503.6402,N,12136.4621,E,0.03,76.76,100702,,*1B
 				
